@@ -66,10 +66,10 @@ namespace Stubs
 		protected override void DbCreateDatabase(DbConnection connection, int? timeout, StoreItemCollection store)
 		{
 			connection.Open();
-			new SqliteCommand(DbCreateDatabaseScript(null, store), (SqliteConnection)connection).ExecuteNonQuery();
+			new SqliteCommand(DbCreateDatabaseScript("2008", store), (SqliteConnection)connection).ExecuteNonQuery();
 			connection.Close();
 		}
 
-		protected override string DbCreateDatabaseScript(string token, StoreItemCollection store) => Rewrite(SqlProviderServices.Instance.CreateDatabaseScript("2008", store));
+		protected override string DbCreateDatabaseScript(string token, StoreItemCollection store) => Rewrite(SqlProviderServices.Instance.CreateDatabaseScript(token, store));
 	}
 }
