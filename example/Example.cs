@@ -1,4 +1,4 @@
-#:project ../001_DAL/DAL.csproj
+#:project ../DAL/DAL.csproj
 #:project ../stubs/Stubs.csproj
 #:property PublishAot=false
 using System;
